@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class GlobalSaveScoins : MonoBehaviour { //глобальный счетчик монет
+
+	private SCoinsScript _SCointsScript; //скрипт счетчика монет с магазина
+
+
+	void Start () { //при старте
+		_SCointsScript = GetComponent <SCoinsScript> (); //загружаем скрипт
+	}
+
+	void Update () {
+	
+	}
+
+
+
+	/// <summary>
+	/// Overwrites the bank total that Score loads at start with the shop counter's value.
+	/// </summary>
+	void SaveScoins () {
+		PlayerPrefs.SetInt ("ScoreBank", _SCointsScript.scoreGameBank); //записываем текущий счет с магазина
+		PlayerPrefs.Save (); //сохраняем
+
+	}
+
+	void saveVScoins(){
+	}
+
+
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class ShareScript : MonoBehaviour { //поделиться с друзьями в меню или конце игры
+
+	public GameObject ShareMenu; //меню шареинга
+
+	void Start () { //при старте меню
+		int Random; //длч рандома
+		// Range(0, 5) gives 0 to 4, so the menu shows on about one start in five.
+		Random = UnityEngine.Random.Range (0, 5); //рандомимся
+		if (Random == 1) { //если выпало 1
+			ShareMenu.SetActive (true); //показать меню с поделиться с друзьями
+
+		}
+
+		PlayerPrefs.GetInt ("Share", 1);
+		PlayerPrefs.Save ();
+	}
+
+	public void CloseShareMenu (){ //закрыть меню
+		ShareMenu.SetActive (false);
+	}
+	
+}
