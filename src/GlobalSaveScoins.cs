@@ -18,7 +18,7 @@ public class GlobalSaveScoins : MonoBehaviour { //глобальный счет�
 	/// <summary>
 	/// Overwrites the bank total that Score loads at start with the shop counter's value.
 	/// </summary>
-	void SaveScoins () {
+	public void SaveScoins () {
 		PlayerPrefs.SetInt ("ScoreBank", _SCointsScript.scoreGameBank); //записываем текущий счет с магазина
 		PlayerPrefs.Save (); //сохраняем
 

@@ -16,8 +16,8 @@ public class MissGame : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// Counts up one step per frame; with no saved key nothing is written.
-		if (i < Miss) 
+		// Counts up one step per frame and ends on the saved value.
+		if (i <= Miss) 
 		{
 			guiText.text = "Miss: " + i;
 			i++;

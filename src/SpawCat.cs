@@ -179,8 +179,8 @@ public class SpawCat : MonoBehaviour {//спавн котов и прочего 
 			// pool wraps.
 			catTimeSpawnAmount = 0.2f; //усупер быстрый спавн котов
 		}
-		// The background swap happens while the boss counter reads 27, partway to the boss.
-		if (timeToBosse == 27) { //если время до босса уже 27
+		// The background swaps once, in the frame the boss counter reaches 27, partway to the boss.
+		if (timeToBosse == 27 && Second == Time.time) { //если время до босса уже 27
 			Background [BGrandom].SetActive (false); //выключение фонаa
 			spawnNewBackground (); //загрузка нового фона 
 			
@@ -277,8 +277,8 @@ public class SpawCat : MonoBehaviour {//спавн котов и прочего 
 
 	void spawnBust(){ //спавним котиков. !!! рут кучу-кучу кода
 		// Row is the booster index, column its level stored under the booster's tag, so at most
-		// six boosters and levels 0 to 5. Booster 0 at level 3 spawns with 0.18 per roll.
-		float[,] ddd = new float[6,6]{{0.08f,0.1f,0.12f,0.18f,0.16f,0.18f}, {0.05f,0.06f,0.07f,0.08f,0.09f,0.1f}, {0.01f,0.02f,0.03f,0.04f,0.05f,0.06f}, {0.08f,0.11f,0.12f,0.13f,0.15f,0.17f},{0.04f,0.05f,0.07f,0.09f,0.1f,0.11f},{0.02f, 0.03f, 0.05f, 0.06f, 0.08f, 0.09f}}; //массив вероятностей спавна усилителей (тупо сдох)
+		// six boosters and levels 0 to 5. Booster 0 at level 3 spawns with 0.14 per roll.
+		float[,] ddd = new float[6,6]{{0.08f,0.1f,0.12f,0.14f,0.16f,0.18f}, {0.05f,0.06f,0.07f,0.08f,0.09f,0.1f}, {0.01f,0.02f,0.03f,0.04f,0.05f,0.06f}, {0.08f,0.11f,0.12f,0.13f,0.15f,0.17f},{0.04f,0.05f,0.07f,0.09f,0.1f,0.11f},{0.02f, 0.03f, 0.05f, 0.06f, 0.08f, 0.09f}}; //массив вероятностей спавна усилителей (тупо сдох)
 
 
 		if (Time.time > timeBust) { //если врямя уже больше бонуса = запускаемся
@@ -330,8 +330,8 @@ public class SpawCat : MonoBehaviour {//спавн котов и прочего 
 			checkAmountCat += 1; //+1 кот к кол-ву спавна котов
 						checkAmoun (); //запуск проверки кол-ва котов
 				} else {
-						checkAmoun ();
 						checkAmountCat += 1;
+						checkAmoun ();
 				}
 	}
 
@@ -348,8 +348,8 @@ public class SpawCat : MonoBehaviour {//спавн котов и прочего 
 			cipaCheckAmoun();
 		}else
 		{
-			cipaCheckAmoun();
 			checkAmountCipa += 1;
+			cipaCheckAmoun();
 		}
 	}
 	void cipaCheckAmoun(){
