@@ -89,7 +89,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class MonoBehaviour : Component
+	public class Behaviour : Component
+	{
+	}
+
+	public class MonoBehaviour : Behaviour
 	{
 		internal bool started;
 	}
