@@ -27,8 +27,9 @@ public class GameScene {
 		game.Cipa = Pool ("Cipa", 7);
 		game.Background = new GameObject[2];
 		for (int i = 0; i < 2; i++) {
-			game.Background [i] = Make<FoneMusic> ("Fon", false).gameObject;
-			game.Background [i].GetComponent<FoneMusic> ().spiral = Make<Animation> ("Spiral").gameObject;
+			FoneMusic fone = Make<FoneMusic> ("Fon", false);
+			fone.spiral = Make<Animation> ("Spiral").gameObject;
+			game.Background [i] = fone.gameObject;
 		}
 		game.positionSpawn = new Transform[80];
 		for (int i = 0; i < 80; i++) {
@@ -79,7 +80,7 @@ public class GameScene {
 		continueBar.PauseGame = pause.gameObject;
 	}
 
-	static GameObject Hidden (string name) {
+	public static GameObject Hidden (string name) {
 		GameObject go = new GameObject (name);
 		go.SetActive (false);
 		return go;

@@ -457,7 +457,7 @@ namespace UnityEngine
 		internal static int levelAsked = -1;
 		internal static string pressed;
 		static GameObject tapped;
-		static Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo> ();
+		static Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo> ();
 		public static string[] levelNames = { "Logo", "Menu", "Game", "GameOver", "Shop" };
 		public static List<AudioClip> played = new List<AudioClip> ();
 		public static bool quit;
@@ -494,17 +494,19 @@ namespace UnityEngine
 		{
 			Time.deltaTime = step;
 			Time.time += step;
-			foreach (MonoBehaviour b in Behaviours ())
+			// The scripts make no objects, so the frame's behaviours are listed once.
+			List<MonoBehaviour> behaviours = Behaviours ();
+			foreach (MonoBehaviour b in behaviours)
 				if (!b.started && b.gameObject.activeInHierarchy) {
 					b.started = true;
 					Send (b, "Start");
 				}
 			if (tapped != null && tapped.activeInHierarchy)
-				foreach (Component c in tapped.components.ToArray ())
+				foreach (Component c in tapped.components)
 					if (c is MonoBehaviour)
 						Send ((MonoBehaviour)c, "OnMouseDown");
 			foreach (string message in new string[] { "Update", "FixedUpdate", "OnGUI" })
-				foreach (MonoBehaviour b in Behaviours ())
+				foreach (MonoBehaviour b in behaviours)
 					if (b.started && b.gameObject.activeInHierarchy)
 						Send (b, message);
 			foreach (GameObject go in scene)
@@ -534,7 +536,7 @@ namespace UnityEngine
 		static List<MonoBehaviour> Behaviours ()
 		{
 			List<MonoBehaviour> list = new List<MonoBehaviour> ();
-			foreach (GameObject go in scene.ToArray ())
+			foreach (GameObject go in scene)
 				foreach (Component c in go.components)
 					if (c is MonoBehaviour)
 						list.Add ((MonoBehaviour)c);
@@ -545,9 +547,8 @@ namespace UnityEngine
 		static void Send (MonoBehaviour b, string message)
 		{
 			MethodInfo m;
-			string key = b.GetType ().FullName + "." + message;
-			if (!messages.TryGetValue (key, out m))
-				messages [key] = m = b.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			if (!messages.TryGetValue ((b.GetType (), message), out m))
+				messages [(b.GetType (), message)] = m = b.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			if (m == null)
 				return;
 			try {

@@ -91,8 +91,7 @@ public class MenuTests : Play {
 		ShareScript[] shares = new ShareScript[100];
 		for (int i = 0; i < shares.Length; i++) {
 			shares [i] = GameScene.Make<ShareScript> ("Share");
-			shares [i].ShareMenu = new GameObject ("ShareMenu");
-			shares [i].ShareMenu.SetActive (false);
+			shares [i].ShareMenu = GameScene.Hidden ("ShareMenu");
 		}
 		Step ();
 		ShareScript[] shown = shares.Where (share => share.ShareMenu.activeInHierarchy).ToArray ();

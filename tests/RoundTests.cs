@@ -186,7 +186,7 @@ public class RoundTests : Play {
 		TreningBossScript trening = GameScene.Make<TreningBossScript> ("TreningBar", false);
 		trening.TreningBar = trening.gameObject;
 		trening.TreningBarCanvas = new GameObject ("TreningCanvas");
-		trening.Bosse = Objects (1, false) [0];
+		trening.Bosse = GameScene.Hidden ("PaidBoss");
 		trening._time = s.timer;
 		s.game.Bosse = new GameObject[] { boss.gameObject, trening.gameObject, trening.Bosse };
 		float ttt = s.timer.ttt;

@@ -66,8 +66,7 @@ public class ShopTests : Play {
 		cat.numberCat = 2;
 		cat.globalCheck = cats.gameObject;
 		cat.NoMoneyGo = tabs [4].gameObject;
-		cat.BuyVscoin = new RectTransform[] { new GameObject ("BuyCoins").AddComponent<RectTransform> () };
-		cat.BuyVscoin [0].gameObject.SetActive (false);
+		cat.BuyVscoin = new RectTransform[] { GameScene.Hidden ("BuyCoins").AddComponent<RectTransform> () };
 		GlobalCatChekShop fons = Check ("Fon");
 		BuyItemShop fon = Item ("Fon", coins);
 		fon.price.text = "100";
@@ -118,7 +117,7 @@ public class ShopTests : Play {
 		BuyItemShop x2 = Item ("X2", coins);
 		x2.UpgradeT = new Text[] { GameScene.Make<Text> ("Lasts"), GameScene.Make<Text> ("Chance") };
 		x2.upLvl = Objects (6, false);
-		x2.AllUnlock = Objects (1, false) [0];
+		x2.AllUnlock = GameScene.Hidden ("AllUnlock");
 		x2.finalUnlock = Objects (1) [0];
 		Step ();
 		List<string> shown = new List<string> ();
