@@ -22,9 +22,7 @@ public class KozaAnimationMove : MonoBehaviour {
 
 	public void BegiKoza () 
 	{
-		// This is fixed when called, so Update moves the same distance every frame whatever the
-		// frame time.
-		MoveSpeedKoze = 4f*Time.deltaTime;
+		MoveSpeedKoze = 4f;
 
 		// This is a quaternion component, not an angle. Positive picks targets 3-5, zero picks
 		// 0-2, and negative keeps the previous index.
@@ -48,7 +46,7 @@ public class KozaAnimationMove : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-			transform.position = Vector3.MoveTowards (this.transform.position, _kozaAnimation.goPositionOne [RandomP].position, MoveSpeedKoze);
+			transform.position = Vector3.MoveTowards (this.transform.position, _kozaAnimation.goPositionOne [RandomP].position, MoveSpeedKoze*Time.deltaTime);
 		
 	}
 }

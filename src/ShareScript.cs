@@ -13,7 +13,7 @@ public class ShareScript : MonoBehaviour { //поделиться с друзь�
 
 		}
 
-		PlayerPrefs.GetInt ("Share", 1);
+		PlayerPrefs.SetInt ("Share", 1);
 		PlayerPrefs.Save ();
 	}
 

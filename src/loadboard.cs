@@ -38,8 +38,7 @@ public class Loadboard : MonoBehaviour {
 		// When not signed in, nothing is sent and the score is not kept for later.
 		if (Social.localUser.authenticated) 
 		{
-			Social.ReportScore (PlayerPrefs.GetInt (name),keyLoadboar, succes => 
-			{ if (succes) { ((PlayGamesPlatform)Social.Active).ShowLeaderboardUI (keyLoadboar); } else {}; });
+			Social.ReportScore (PlayerPrefs.GetInt (name),keyLoadboar, succes => {});
 		}
 	}
 

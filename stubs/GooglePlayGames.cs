@@ -12,7 +12,7 @@ namespace GooglePlayGames
 	{
 		public static PlayGamesPlatform Instance = new PlayGamesPlatform ();
 		public Dictionary<string, long> best = new Dictionary<string, long> ();
-		// A board's id, or "" for the list of all boards.
+		// "" for each time the list of all boards is shown.
 		public List<string> shown = new List<string> ();
 		LocalUser user = new LocalUser ();
 
@@ -36,11 +36,6 @@ namespace GooglePlayGames
 		public void ShowLeaderboardUI ()
 		{
 			shown.Add ("");
-		}
-
-		public void ShowLeaderboardUI (string board)
-		{
-			shown.Add (board);
 		}
 
 		class LocalUser : ILocalUser

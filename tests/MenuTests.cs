@@ -55,7 +55,7 @@ public class MenuTests : Play {
 	}
 
 	[Fact]
-	public void LoadboardReportsTheBestsAndShowsTheBoards () {
+	public void LoadboardReportsTheBestsAndShowsTheBoardList () {
 		PlayerPrefs.SetInt ("BestScoreGame", 40);
 		PlayerPrefs.SetInt ("MissBestGame", 3);
 		PlayerPrefs.SetInt ("BestTimeGame", 25);
@@ -64,7 +64,8 @@ public class MenuTests : Play {
 		Assert.Equal (40, games.best ["LEADERBOARD_ID_HIT"]);
 		Assert.Equal (3, games.best ["LEADERBOARD_ID_MISS"]);
 		Assert.Equal (25, games.best ["LEADERBOARD_ID_TIME"]);
-		Assert.Equal (new[] { "LEADERBOARD_ID_HIT", "LEADERBOARD_ID_MISS", "LEADERBOARD_ID_TIME", "" }, games.shown);
+		// One tap opens one screen, the list of all boards.
+		Assert.Equal (new[] { "" }, games.shown);
 	}
 
 	[Fact]
