@@ -1,6 +1,6 @@
 // Stand-in for the Google Play Games plug-in: there is no Google service here. Its local user
-// signs in at once; the best score reported to each board is kept, and the boards the UI would
-// show are recorded, so the host can tell.
+// signs in at once; the best score reported to each board is kept, and the times the list of
+// boards would show are counted, so the host can tell.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -12,8 +12,8 @@ namespace GooglePlayGames
 	{
 		public static PlayGamesPlatform Instance = new PlayGamesPlatform ();
 		public Dictionary<string, long> best = new Dictionary<string, long> ();
-		// "" for each time the list of all boards is shown.
-		public List<string> shown = new List<string> ();
+		// How many times the list of all boards has shown.
+		public int shows;
 		LocalUser user = new LocalUser ();
 
 		public ILocalUser localUser { get { return user; } }
@@ -35,7 +35,7 @@ namespace GooglePlayGames
 
 		public void ShowLeaderboardUI ()
 		{
-			shown.Add ("");
+			shows++;
 		}
 
 		class LocalUser : ILocalUser

@@ -65,7 +65,7 @@ public class MenuTests : Play {
 		Assert.Equal (3, games.best ["LEADERBOARD_ID_MISS"]);
 		Assert.Equal (25, games.best ["LEADERBOARD_ID_TIME"]);
 		// One tap opens one screen, the list of all boards.
-		Assert.Equal (new[] { "" }, games.shown);
+		Assert.Equal (1, games.shows);
 	}
 
 	[Fact]
