@@ -64,7 +64,7 @@ public class Bosse1 : MonoBehaviour {
 
 		void OnMouseDown() {
 				if (life.transform.localScale.x > 1 && !bosseOver) {
-						gameObject.GetComponent<Animation>().animation.Play();
+						gameObject.GetComponent<Animation>().Play();
 						nextBackground = Time.time;
 						nextBackground += 3.2f;
 						bosseOver = true;

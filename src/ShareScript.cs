@@ -5,10 +5,8 @@ public class ShareScript : MonoBehaviour { //поделиться с друзь�
 	public GameObject ShareMenu; //меню шареинга
 
 	void Start () { //при старте меню
-		int Random; //длч рандома
 		// Range(0, 5) gives 0 to 4, so the menu shows on about one start in five.
-		Random = UnityEngine.Random.Range (0, 5); //рандомимся
-		if (Random == 1) { //если выпало 1
+		if (Random.Range (0, 5) == 1) { //если выпало 1
 			ShareMenu.SetActive (true); //показать меню с поделиться с друзьями
 
 		}

@@ -223,8 +223,7 @@ public class SpawCat : MonoBehaviour {//спавн котов и прочего 
 	/// </summary>
 	void checkStuff(int all, Sprite[] Stuff, Sprite[] StuffShop, string nameStuff){ //суть понял
 		for (int i =  0; i <= Stuff.Length-1; i++) {
-			int rr = PlayerPrefs.GetInt(nameStuff+"" +i);
-			if(rr == 1){
+			if(PlayerPrefs.GetInt(nameStuff + i) == 1){
 				all++;
 				Stuff[all] = StuffShop[i];
 			}
@@ -233,8 +232,7 @@ public class SpawCat : MonoBehaviour {//спавн котов и прочего 
 
 	void checkStuffAudio(int all, AudioClip[] Stuff, AudioClip[] StuffShop, string nameStuff){
 		for (int i =  0; i <= Stuff.Length-1; i++) {
-			int rr = PlayerPrefs.GetInt(nameStuff+"" +i);
-			if(rr == 1){
+			if(PlayerPrefs.GetInt(nameStuff + i) == 1){
 				all++;
 				Stuff[all] = StuffShop[i];
 			}
@@ -246,8 +244,7 @@ public class SpawCat : MonoBehaviour {//спавн котов и прочего 
 	/// </summary>
 	void checkStuffFon(int all, GameObject[] Stuff, GameObject[] StuffShop, string nameStuff){ //тоже мух
 		for (int i =  0; i <= Stuff.Length-1; i++) {
-			int rr = PlayerPrefs.GetInt(nameStuff+"" +i);
-			if(rr == 1){
+			if(PlayerPrefs.GetInt(nameStuff + i) == 1){
 				Stuff[all] = StuffShop[i];
 				all++;
 			}
@@ -388,7 +385,7 @@ public class SpawCat : MonoBehaviour {//спавн котов и прочего 
 			missCounter += 1; //+1 к счетчику миссов
 			MissCounter.transform.position = new Vector2(ray2.x, ray2.y); //позиция счетчика
 			MissCounter.transform.rotation = Quaternion.Euler (new Vector3 (0, 0, 0)); //поворот счетчика
-					MissCounter.gameObject.GetComponent<Animation>().animation.Play();//включение анимации
+					MissCounter.GetComponent<Animation>().Play();//включение анимации
 		}
 		else{ 
 			counter = true; //при старте счетчик и на котика не сработал
