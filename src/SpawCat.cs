@@ -100,7 +100,7 @@ public class SpawCat : MonoBehaviour {//спавн котов и прочего 
 		activeMegaSpawn = false; //некст раунд надо.....
 		checkAmountCat = 0; //кол-во котов спавна
 		checkStuff(allCat,CatSprite,catShopSprite,"Cat"); //проверка на купленность котов
-		checkStuffAudio(3,SoundCat, ShopSound, "Cat"); //какие звуки спавна котов из магаза
+		checkStuffAudio(allCat,SoundCat, ShopSound, "Cat"); //какие звуки спавна котов из магаза
 
 		// numberCatScene is the exclusive bound for sprite picks, so filled sprite slots must be
 		// contiguous from 0.
