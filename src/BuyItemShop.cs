@@ -115,41 +115,41 @@ public class BuyItemShop : MonoBehaviour
 				int[,] chance = new int[,] {{10, 12, 14, 16, 18, 18 },{6, 7, 8, 9, 10, 10 },{2, 3, 4, 5, 6 , 7 },{11, 12, 13, 14, 17, 17},{5, 7, 9, 10, 11, 11 },{3, 5, 6, 8, 10, 10}};
 				// Price rows are chosen by numberBust, while chance rows are fixed per tag in the
 				// switch below.
-				string[,] price = new string[,]{{"100","200","400","500","600","610"},{"175","400","650","800","1000","1001"},{"400","700","900","1000","1300","1301"},{"420","670","940","1320","2020","2021"},{"600","900","1200","1400","2000","2001"},{"350","700","800","1200","1500","1501"}};
+				string[,] priceUpgrade = new string[,]{{"100","200","400","500","600","610"},{"175","400","650","800","1000","1001"},{"400","700","900","1000","1300","1301"},{"420","670","940","1320","2020","2021"},{"600","900","1200","1400","2000","2001"},{"350","700","800","1200","1500","1501"}};
 				// A level above 5 would index past every table.
-				int curcet = PlayerPrefs.GetInt (tag);
-		this.price.text = price [numberBust, PlayerPrefs.GetInt (tag)];
+				int level = PlayerPrefs.GetInt (tag);
+		price.text = priceUpgrade [numberBust, level];
 				switch (tag) {
 				case "X2":
-						UpgradeT [0].text = "lasts " + timeX2 [curcet] + " seconds";
-						UpgradeT [1].text = "chance " + chance [0, curcet] + "%";
+						UpgradeT [0].text = "lasts " + timeX2 [level] + " seconds";
+						UpgradeT [1].text = "chance " + chance [0, level] + "%";
 					break;
 				case "X4":
-						UpgradeT [0].text = "lasts " + timeX4 [curcet] + " seconds";
-						UpgradeT [1].text = "chance " + chance [1,curcet] + "%";
+						UpgradeT [0].text = "lasts " + timeX4 [level] + " seconds";
+						UpgradeT [1].text = "chance " + chance [1,level] + "%";
 					break;
 				case "X8":
-						UpgradeT [0].text = "lasts " + timeX8 [curcet] + " seconds";
-						UpgradeT [1].text = "chance " + chance [2,curcet] + "%";
+						UpgradeT [0].text = "lasts " + timeX8 [level] + " seconds";
+						UpgradeT [1].text = "chance " + chance [2,level] + "%";
 					break;
 				case "timeBust":
-						UpgradeT [0].text = "add " + timeBust [curcet] + " seconds";
-						UpgradeT [1].text = "chance " + chance [3,curcet] + "%";
+						UpgradeT [0].text = "add " + timeBust [level] + " seconds";
+						UpgradeT [1].text = "chance " + chance [3,level] + "%";
 					break;
 				case "Hypkas":
-						UpgradeT [0].text = "chance " + chance [4,curcet] + "%";
+						UpgradeT [0].text = "chance " + chance [4,level] + "%";
 					break;
 				case "Led":
-						UpgradeT [0].text = "lasts " + timeLed [curcet] + " seconds";
-						UpgradeT [1].text = "chance " + chance [5,curcet] + "%";
+						UpgradeT [0].text = "lasts " + timeLed [level] + " seconds";
+						UpgradeT [1].text = "chance " + chance [5,level] + "%";
 					break;
 				}
 						// Markers start at index 1, so upLvl needs level plus one entries.
-						for (int i = 1; i <= curcet; i++) {
+						for (int i = 1; i <= level; i++) {
 								upLvl [i].SetActive (true);
 						}		
 				// At level 5 the upgrade control is swapped for AllUnlock.
-				if (curcet >= 5) {
+				if (level >= 5) {
 						AllUnlock.SetActive(true);
 						finalUnlock.SetActive(false);
 						}

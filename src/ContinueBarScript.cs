@@ -12,7 +12,7 @@ public class ContinueBarScript : MonoBehaviour {
 		public GameObject[] Shop;
 		public GameObject[] Tutorial;
 		private int ContinueMoneGame;
-		private int abc;
+		private int scoreBank;
 		public TimerGame _time;
 		public bool bossPause;
 		public Text MonetContinueText;
@@ -34,15 +34,15 @@ public class ContinueBarScript : MonoBehaviour {
 		} 
 	
 		public void ContinueGame() {
-				abc = PlayerPrefs.GetInt ("ScoreBank");
+				scoreBank = PlayerPrefs.GetInt ("ScoreBank");
 				// During a boss, coins are spent here but the game objects are not re-enabled.
-				if (abc >= ContinueMoneGame && !Bosse.activeInHierarchy) {
+				if (scoreBank >= ContinueMoneGame && !Bosse.activeInHierarchy) {
 						minusDengy ();
 						PauseGame.SetActive (true);
 						game.SetActive (true);
 			game.GetComponent<SpawCat>().LoadAnimationTIme();
 
-				} else if (abc >= ContinueMoneGame && Bosse.activeInHierarchy) {
+				} else if (scoreBank >= ContinueMoneGame && Bosse.activeInHierarchy) {
 						minusDengy ();
 				} else {
 						gameObject.SetActive (false);
@@ -60,7 +60,7 @@ public class ContinueBarScript : MonoBehaviour {
 						gameObject.SetActive (false);
 				}
 				continueGO.SetActive (false);
-				PlayerPrefs.SetInt ("ScoreBank", abc - ContinueMoneGame);
+				PlayerPrefs.SetInt ("ScoreBank", scoreBank - ContinueMoneGame);
 				// The paid coins are also taken from the shown score.
 				_time.gameOverCheck.scoreS -= ContinueMoneGame;
 				ContinueMoneGame += 50;

@@ -56,7 +56,7 @@ public class SpawCat : MonoBehaviour {//спавн котов и прочего 
 	public float MoveSpeed; //скорость кота
 
 	public float reservTime;
-	private Vector3 ray2; //счетчик в куче
+	private Vector3 missPoint; //счетчик в куче
 	public float timeX2, timeX4, timeX8; //тайм для закрисивания
 
 	void Start () { //старт
@@ -275,15 +275,15 @@ public class SpawCat : MonoBehaviour {//спавн котов и прочего 
 	void spawnBust(){ //спавним котиков. !!! рут кучу-кучу кода
 		// Row is the booster index, column its level stored under the booster's tag, so at most
 		// six boosters and levels 0 to 5. Booster 0 at level 3 spawns with 0.14 per roll.
-		float[,] ddd = new float[6,6]{{0.08f,0.1f,0.12f,0.14f,0.16f,0.18f}, {0.05f,0.06f,0.07f,0.08f,0.09f,0.1f}, {0.01f,0.02f,0.03f,0.04f,0.05f,0.06f}, {0.08f,0.11f,0.12f,0.13f,0.15f,0.17f},{0.04f,0.05f,0.07f,0.09f,0.1f,0.11f},{0.02f, 0.03f, 0.05f, 0.06f, 0.08f, 0.09f}}; //массив вероятностей спавна усилителей (тупо сдох)
+		float[,] chanceBust = new float[6,6]{{0.08f,0.1f,0.12f,0.14f,0.16f,0.18f}, {0.05f,0.06f,0.07f,0.08f,0.09f,0.1f}, {0.01f,0.02f,0.03f,0.04f,0.05f,0.06f}, {0.08f,0.11f,0.12f,0.13f,0.15f,0.17f},{0.04f,0.05f,0.07f,0.09f,0.1f,0.11f},{0.02f, 0.03f, 0.05f, 0.06f, 0.08f, 0.09f}}; //массив вероятностей спавна усилителей (тупо сдох)
 
 
 		if (Time.time > timeBust) { //если врямя уже больше бонуса = запускаемся
 			timeBust = Time.time + Random.Range(15,25); //увеличиваем ожидание бонуса
 			for(int i = 0; i<= Bust.Length -1; i++){ //перебираем тыккещие бонусы в коллекции
 				// Random.value includes both 0 and 1.
-				float doScore = Random.value; //даблешка рандом от 0 до 1: 90% это дробная часть = до нуля или до 1
-				if(doScore <= ddd[i, PlayerPrefs.GetInt(Bust[i].tag)]){ //если даблешка спавна меньше или равно вероятности прописных спавна усилителей
+				float randomBust = Random.value; //даблешка рандом от 0 до 1: 90% это дробная часть = до нуля или до 1
+				if(randomBust <= chanceBust[i, PlayerPrefs.GetInt(Bust[i].tag)]){ //если даблешка спавна меньше или равно вероятности прописных спавна усилителей
 					// Boosters use only the first 70 spawn positions; cats and VIPs use 80.
 					Bust[i].transform.position = positionSpawn[Random.Range (0, 70)].transform.position; //позиционуем бонус
 					Bust[i].SetActive(true);} //включаем усилитель 
@@ -381,9 +381,9 @@ public class SpawCat : MonoBehaviour {//спавн котов и прочего 
 	/// </summary>
 	void Counter(){ //счетчик напдупор
 		if(Input.GetMouseButtonDown(0) && counter == true){ //если нажатие и счетчик все равно тру
-			ray2 = Camera.main.ScreenToWorldPoint(Input.mousePosition); //ищем место нажатия
+			missPoint = Camera.main.ScreenToWorldPoint(Input.mousePosition); //ищем место нажатия
 			missCounter += 1; //+1 к счетчику миссов
-			MissCounter.transform.position = new Vector2(ray2.x, ray2.y); //позиция счетчика
+			MissCounter.transform.position = new Vector2(missPoint.x, missPoint.y); //позиция счетчика
 			MissCounter.transform.rotation = Quaternion.Euler (new Vector3 (0, 0, 0)); //поворот счетчика
 					MissCounter.GetComponent<Animation>().Play();//включение анимации
 		}

@@ -11,7 +11,7 @@ public class TimerGame : MonoBehaviour {
 
 	private bool checkOneOrNo;
 	public AudioClip GameOver;
-	private GameObject gameO;
+	private GameObject _ScoreGo;
 
 
 	private SpawCat _game; //скрипт спавна котов
@@ -24,8 +24,8 @@ public class TimerGame : MonoBehaviour {
 		// The deadline is an absolute Time.time value, and the round starts with six seconds.
 		ttt = Time.time; //1ый раз таймер
 		ttt += 6; //+6 секунд
-		gameO = GameObject.Find("ScoreCounter"); //загружаем гейм овер обьект
-		gameOverCheck = gameO.GetComponent <Score> (); //загружаем гейм овер скрипт
+		_ScoreGo = GameObject.Find("ScoreCounter"); //загружаем гейм овер обьект
+		gameOverCheck = _ScoreGo.GetComponent <Score> (); //загружаем гейм овер скрипт
 	}
 
     
