@@ -8,7 +8,7 @@ public class Bosse1 : MonoBehaviour {
 		public Transform[] positionBosse;
 		public Vector3 minusLife;
 		private bool bosseOver;
-		private float timeOverBOsse;
+		private float timeOverBosse;
 		private float nextBackground;
 		public AudioClip[] BosseSound;
 
@@ -27,7 +27,7 @@ public class Bosse1 : MonoBehaviour {
 		if (bosseOver) {
 			// While the defeat animation plays, the game timer is held at the time left when the
 			// boss fell.
-			Game.GetComponent<SpawCat>()._timer.ttt = Time.time + timeOverBOsse;
+			Game.GetComponent<SpawCat>()._timer.ttt = Time.time + timeOverBosse;
 						if (Time.time >= nextBackground) {
 				// Each defeated boss shrinks the per-tap fill, so later bosses need more taps; the
 				// step drops from 0.015 to 0.005 to 0.0025.
@@ -69,7 +69,7 @@ public class Bosse1 : MonoBehaviour {
 						nextBackground += 3.2f;
 						bosseOver = true;
 			// Saves the remaining game time so Update can hold it for the 3.2 second animation.
-			timeOverBOsse = Game.GetComponent<SpawCat>()._timer.ttt - Time.time;
+			timeOverBosse = Game.GetComponent<SpawCat>()._timer.ttt - Time.time;
 				}
 				else if(life.transform.localScale.x <= 1 ){
 			life.transform.localScale += minusLife;

@@ -8,24 +8,24 @@ public class BustScript : MonoBehaviour
 		public GameObject score;
 		public GameObject game;
 		public GameObject objectBust;
-		private bool anumationPlay;
+		private bool animationPlay;
 		
 		void Start ()
 		{
-				anumationPlay = true;
+				animationPlay = true;
 		}
 	
 		// Update is called once per frame
 		void Update ()
 		{
-				// The warning flag is set only once, three seconds before timeBust; anumationPlay
+				// The warning flag is set only once, three seconds before timeBust; animationPlay
 				// stops it repeating every frame.
-				if (Time.time + 3 > timeBust && anumationPlay) {
+				if (Time.time + 3 > timeBust && animationPlay) {
 						GetComponent<Animator> ().SetBool ("activeOrNo", true);
-						anumationPlay = false;
+						animationPlay = false;
 				}
 				if (Time.time > timeBust) {
-						anumationPlay = true;
+						animationPlay = true;
 						GetComponent<Animator> ().SetBool ("activeOrNo", false);
 						switch (nameBust) {
 		

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class GlobalSaveScoins : MonoBehaviour { //глобальный счетчик монет
 
-	private SCoinsScript _SCointsScript; //скрипт счетчика монет с магазина
+	private SCoinsScript _SCoinsScript; //скрипт счетчика монет с магазина
 
 
 	void Start () { //при старте
-		_SCointsScript = GetComponent <SCoinsScript> (); //загружаем скрипт
+		_SCoinsScript = GetComponent <SCoinsScript> (); //загружаем скрипт
 	}
 
 	void Update () {
@@ -19,7 +19,7 @@ public class GlobalSaveScoins : MonoBehaviour { //глобальный счет�
 	/// Overwrites the bank total that Score loads at start with the shop counter's value.
 	/// </summary>
 	public void SaveScoins () {
-		PlayerPrefs.SetInt ("ScoreBank", _SCointsScript.scoreGameBank); //записываем текущий счет с магазина
+		PlayerPrefs.SetInt ("ScoreBank", _SCoinsScript.scoreGameBank); //записываем текущий счет с магазина
 		PlayerPrefs.Save (); //сохраняем
 
 	}

@@ -33,12 +33,12 @@ public class Loadboard : MonoBehaviour {
 	}
 
 
-	void getIntSave (string name, string keyLoadboar) 
+	void getIntSave (string name, string keyLoadboard) 
 	{
 		// When not signed in, nothing is sent and the score is not kept for later.
 		if (Social.localUser.authenticated) 
 		{
-			Social.ReportScore (PlayerPrefs.GetInt (name),keyLoadboar, succes => {});
+			Social.ReportScore (PlayerPrefs.GetInt (name),keyLoadboard, succes => {});
 		}
 	}
 
